@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class AudioInfo {
+
+    public string clipName;
+    [Range(0f, 100f)]
+    public float audioVolume;
+    public AudioClip audioClip;
+
+}

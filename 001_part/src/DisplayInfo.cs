@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class DisplayInfo
+{
+    public enum FunctionType
+    {
+        LineCount,
+        BetAmount,
+        TotalBet,
+        TotalWin
+    }
+
+    public TextMesh textObject;
+    public FunctionType functionType;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class LevelInfo {
+
+    public Texture Icon;
+    public string sceneName;
+    [HideInInspector]
+	public bool Locked;
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class LineInfo {
+
+	public LineNumbersInfo LineNumbers;
+    public Vector3 lineBoxPosition;
+    public GameObject lineParent;
+    public Color thisColor;
+
+    [HideInInspector]
+	public int[] lineNumbers;
+    [HideInInspector]
+    public float winningValue;
+    [HideInInspector]
+    public bool winner;
+    [HideInInspector]
+    public int winningIconID;
+    [HideInInspector]
+	public int[] winningIconIDs;
+}

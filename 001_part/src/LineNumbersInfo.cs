@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class LineNumbersInfo
+{
+    public enum slot
+    {
+        Top,
+        Middle,
+        Bottom
+    }
+
+    public slot firstReel;
+    public slot secondReel;
+    public slot thirdReel;
+    public slot forthReel;
+    public slot fifthReel;
+}

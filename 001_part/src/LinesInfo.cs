@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class LinesInfo {
+
+	public Texture lineBlock;
+    public Shader lineShader;
+    public float lineWidth;
+    public LineInfo[] lineInfo;
+
+}

@@ -1,0 +1,13 @@
+namespace OceanPrincessSlots
+{
+	static public class GPSIds
+	{
+		public const string package_name = "com.alvetia.oceanprincessslots";
+		public const string achievement_1 = "YOUR_ACHIEVEMENT_1_ID";
+		public const string achievement_2 = "YOUR_ACHIEVEMENT_2_ID";
+		public const string achievement_3 = "YOUR_ACHIEVEMENT_3_ID";
+		public const string achievement_4 = "YOUR_ACHIEVEMENT_4_ID";
+		public const string achievement_5 = "YOUR_ACHIEVEMENT_5_ID";
+		public const string leaderboard_ocean_princess_race = "YOUR_LEADERBOARD_ID";
+	}
+}
