@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class UserData : MonoBehaviour

@@ -5,21 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-// the scripts name these namespaces and call nothing in them; a namespace needs a type to be seen
-namespace UnityScript.Lang
-{
-    class Empty
-    {
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    class Empty
-    {
-    }
-}
-
 namespace UnityEngine
 {
     public class HideInInspector : Attribute
