@@ -27,8 +27,8 @@ public class UserData : MonoBehaviour
 
     public void  Awake()
     {
-        // makes this game object a persstent game object
-        DontDestroyOnLoad(gameObject.transform.gameObject);
+        // makes this game object a persistent game object
+        DontDestroyOnLoad(gameObject);
 
         // if this is the first time the player has played, setup their userdata
         if (!PlayerPrefs.HasKey("Coins")) {
@@ -54,9 +54,9 @@ public class UserData : MonoBehaviour
         float tempPXP = experienceToLevel - lastLevelExperience;
         float ratio = (tempXP / tempPXP) * 148.5f;
 
-        Vector3 venemyLeftScale = expBar.transform.localScale;
-        venemyLeftScale.x = ratio;
-        expBar.transform.localScale = venemyLeftScale;
+        Vector3 expBarScale = expBar.transform.localScale;
+        expBarScale.x = ratio;
+        expBar.transform.localScale = expBarScale;
 
         UpdateUserInfo();
     }
@@ -146,9 +146,9 @@ public class UserData : MonoBehaviour
         float percentageUntilXP = (tempXpValue / tempUntilXP) * 148.5f;
         
         // changes experience bar to be the ratio
-        Vector3 venemyLeftScale = expBar.transform.localScale;
-        venemyLeftScale.x = percentageUntilXP;
-        expBar.transform.localScale = venemyLeftScale;
+        Vector3 expBarScale = expBar.transform.localScale;
+        expBarScale.x = percentageUntilXP;
+        expBar.transform.localScale = expBarScale;
     }
 
     public void UpdateUserInfo()
