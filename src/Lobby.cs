@@ -20,8 +20,7 @@ public class Lobby : MonoBehaviour
 
     private IEnumerator Start()
     {
-        var data = default(GameObject);
-        var levelCompleteText = default(GameObject);
+        GameObject data = null;
 
         GameObject.Find("AdsManager").SendMessage("ShowGameplayAd");
         yield return new WaitForSeconds(0.1f);
@@ -29,7 +28,7 @@ public class Lobby : MonoBehaviour
 
         if (GameObject.Find("UserData(Clone)")) {
             data = GameObject.Find("UserData(Clone)");
-            levelCompleteText = GameObject.FindGameObjectWithTag("LevelCompleteText");
+            GameObject levelCompleteText = GameObject.FindGameObjectWithTag("LevelCompleteText");
             if (levelCompleteText != null)
                 levelCompleteText.SetActive(false);
         }
